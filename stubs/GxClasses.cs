@@ -77,8 +77,8 @@ namespace GeneXus.Http {
       protected void SetAv( string av ,
                             string value )
       {
-         Type type = Field( av).FieldType ;
-         Field( av).SetValue( this, (String.IsNullOrEmpty( value) ? (type == typeof( string) ? "" : Activator.CreateInstance( type)) : Convert.ChangeType( value, type))) ;
+         FieldInfo field = Field( av) ;
+         field.SetValue( this, (String.IsNullOrEmpty( value) ? (field.FieldType == typeof( string) ? "" : Activator.CreateInstance( field.FieldType)) : Convert.ChangeType( value, field.FieldType))) ;
       }
 
       protected object GetAv( string av )

@@ -77,23 +77,23 @@ namespace NodoComun.Tests
                Assert.Contains( Prop( buttons[other], "Class", (other == tab) ? "TabActual" : "Tab"), answer) ;
             }
          }
-         string on = Run( "_EventName='EVALUACIONES'&vNOTIFICACIONESEVALUACIONES=1") ;
-         Assert.Contains( Prop( "CUERPOEVALUADOR", "Visible", 1), on) ;
-         Assert.Contains( Prop( "vCUERPOMSGEVLDO", "Visible", 1), on) ;
-         string off = Run( "_EventName='EVALUACIONES'") ;
-         Assert.Contains( Prop( "CUERPOEVALUADOR", "Visible", 0), off) ;
-         Assert.Contains( Prop( "vCUERPOMSGEVLDO", "Visible", 0), off) ;
+         foreach ( int flag in new[] { 0, 1 } )
+         {
+            string answer = Run( "_EventName='EVALUACIONES'&vNOTIFICACIONESEVALUACIONES=" + flag) ;
+            Assert.Contains( Prop( "CUERPOEVALUADOR", "Visible", flag), answer) ;
+            Assert.Contains( Prop( "vCUERPOMSGEVLDO", "Visible", flag), answer) ;
+         }
       }
 
       [Fact]
       public void ChoosingTheMethodShowsOrHidesTheCommandAndItsLabel( )
       {
-         string command = Run( "_EventName=VMETODOENVIO.CLICK&vMETODOENVIO=CMD") ;
-         Assert.Contains( Prop( "vCOMANDO", "Visible", 1), command) ;
-         Assert.Contains( Prop( "TBCOMANDO", "Visible", 1), command) ;
-         string smtp = Run( "_EventName=VMETODOENVIO.CLICK&vMETODOENVIO=SMTP") ;
-         Assert.Contains( Prop( "vCOMANDO", "Visible", 0), smtp) ;
-         Assert.Contains( Prop( "TBCOMANDO", "Visible", 0), smtp) ;
+         foreach ( string method in new[] { "SMTP", "CMD" } )
+         {
+            string answer = Run( "_EventName=VMETODOENVIO.CLICK&vMETODOENVIO=" + method) ;
+            Assert.Contains( Prop( "vCOMANDO", "Visible", (method == "CMD") ? 1 : 0), answer) ;
+            Assert.Contains( Prop( "TBCOMANDO", "Visible", (method == "CMD") ? 1 : 0), answer) ;
+         }
       }
 
       [Fact]

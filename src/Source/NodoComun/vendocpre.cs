@@ -82,14 +82,14 @@ namespace GeneXus.Programs {
             + Campo( "Correo para las pruebas", "vCORREOPRUEBAS", AV7CorreoPruebas)
             + "</table><table id=\"TABLECORREO\"" + Oculto( tblTablecorreo_Visible) + ">"
             + Campo( "Asunto", "vASUNTOMSG", AV5AsuntoMsg)
-            + Campo( "Mensaje al funcionario", "vCUERPOMSG", AV10CuerpoMsg, "textarea", null, 1, 1, "<br>" + Boton( "BTNRESTABLECEF", "'RESTABLECEF'", "Restablecer") + Boton( "BTNAYUDACUERPOF", "'AYUDACUERPOF'", "Palabras clave"))
-            + Campo( "Mensaje al administrador", "vCUERPOMSGADM", AV11CuerpoMsgAdm, "textarea", null, 1, 1, "<br>" + Boton( "BTNRESTABLECEA", "'RESTABLECEA'", "Restablecer") + Boton( "BTNAYUDACUERPOA", "'AYUDACUERPOA'", "Palabras clave"))
+            + Campo( "Mensaje al funcionario", "vCUERPOMSG", AV10CuerpoMsg, "textarea", botones: "<br>" + Boton( "BTNRESTABLECEF", "'RESTABLECEF'", "Restablecer") + Boton( "BTNAYUDACUERPOF", "'AYUDACUERPOF'", "Palabras clave"))
+            + Campo( "Mensaje al administrador", "vCUERPOMSGADM", AV11CuerpoMsgAdm, "textarea", botones: "<br>" + Boton( "BTNRESTABLECEA", "'RESTABLECEA'", "Restablecer") + Boton( "BTNAYUDACUERPOA", "'AYUDACUERPOA'", "Palabras clave"))
             + "</table><table id=\"TABLEPREFERENCIAS\"" + Oculto( tblTablepreferencias_Visible) + ">"
             + Campo( "Segundos de espera entre envíos", "vESPERARSEG", AV12EsperarSeg)
             + Campo( "Meses de historia a mantener", "vMANTHISTORIAMESES", AV16MantHistoriaMeses)
             + "</table><table id=\"TABLECUMPLE\"" + Oculto( tblTablecumple_Visible) + ">"
             + Campo( "Asunto", "vASUNTOMSGCUMPLE", AV33AsuntoMsgCumple)
-            + Campo( "Mensaje de cumpleaños", "vCUERPOMSGCUMPLE", AV34CuerpoMsgCumple, "textarea", null, 1, 1, "<br>" + Boton( "BTNRESTABLECEC", "'RESTABLECEC'", "Restablecer") + Boton( "BTNAYUDACUERPOC", "'AYUDACUERPOC'", "Palabras clave"))
+            + Campo( "Mensaje de cumpleaños", "vCUERPOMSGCUMPLE", AV34CuerpoMsgCumple, "textarea", botones: "<br>" + Boton( "BTNRESTABLECEC", "'RESTABLECEC'", "Restablecer") + Boton( "BTNAYUDACUERPOC", "'AYUDACUERPOC'", "Palabras clave"))
             + "</table><table id=\"TABLEEVALUACIONES\"" + Oculto( tblTableevaluaciones_Visible) + ">"
             + Campo( "Notificar las evaluaciones", "vNOTIFICACIONESEVALUACIONES", AV41NotificacionesEvaluaciones, "checkbox")
             + Campo( "Mensaje al evaluador", "vCUERPOMSGEVLDR", AV42CuerpoMsgEvldr, "textarea", "CUERPOEVALUADOR", lblCuerpoevaluador_Visible, edtavCuerpomsgevldr_Visible)
