@@ -165,7 +165,7 @@ namespace GeneXus.Programs {
       public void E247H2( )
       {
          /* Metodoenvio_Click Routine */
-         edtavComando_Visible = ((AV38metodoEnvio=="CMD") ? 1 : 0) ;
+         Refresh( ) ;
          lblTbcomando_Visible = edtavComando_Visible ;
       }
 
