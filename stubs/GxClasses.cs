@@ -36,7 +36,7 @@ namespace GeneXus.Http {
          + "if(p.prop=='Class')c.className=p.value;if(p.prop=='Backcolor')c.style.backgroundColor=p.value;});"
          + "if(a.gxMessages.length)alert(a.gxMessages.join('\\n'));});}};</script>" ;
       private Dictionary<string, string> eventMetadata = new Dictionary<string, string>( ) ;
-      protected Dictionary<string, string> gxProps = new Dictionary<string, string>( ) ;
+      private Dictionary<string, string> gxProps = new Dictionary<string, string>( ) ;
       protected msglist GX_msglist = new msglist( ) ;
       protected HttpContext context ;
 
@@ -67,6 +67,14 @@ namespace GeneXus.Http {
                               string value )
       {
          gxProps[ctrl+"."+prop] = value ;
+      }
+
+      protected string GetProp( string ctrl ,
+                                string prop )
+      {
+         string value ;
+         gxProps.TryGetValue( ctrl+"."+prop, out value) ;
+         return value ;
       }
 
       private FieldInfo Field( string av )
@@ -125,7 +133,7 @@ namespace GeneXus.Http {
             }
             else if ( parm.ContainsKey( "prop") )
             {
-               props.Add( new { ctrl = parm["ctrl"], prop = parm["prop"], value = (parm.ContainsKey( "av") ? GetAv( (string)(parm["av"])) : gxProps[parm["ctrl"]+"."+parm["prop"]]) }) ;
+               props.Add( new { ctrl = parm["ctrl"], prop = parm["prop"], value = (parm.ContainsKey( "av") ? GetAv( (string)(parm["av"])) : GetProp( (string)(parm["ctrl"]), (string)(parm["prop"]))) }) ;
             }
          }
          context.Response.Write( serializer.Serialize( new { gxValues = values, gxProps = props, gxMessages = GX_msglist })) ;

@@ -132,11 +132,7 @@ namespace GeneXus.Programs {
                             string evento ,
                             string texto )
       {
-         string clase ;
-         string color ;
-         gxProps.TryGetValue( ctrl+".Class", out clase) ;
-         gxProps.TryGetValue( ctrl+".Backcolor", out color) ;
-         return "<input type=\"button\" id=\"" + ctrl + "\" value=\"" + texto + "\" class=\"" + clase + "\" style=\"background-color:" + color + "\" onclick=\"gx.evt('" + evento.Replace( "'", "\\'") + "')\">" ;
+         return "<input type=\"button\" id=\"" + ctrl + "\" value=\"" + texto + "\" class=\"" + GetProp( ctrl, "Class") + "\" style=\"background-color:" + GetProp( ctrl, "Backcolor") + "\" onclick=\"gx.evt('" + evento.Replace( "'", "\\'") + "')\">" ;
       }
 
       protected void E127H2( )
