@@ -102,7 +102,7 @@ namespace NodoComun.Tests
          try
          {
             Assert.Contains( "\"gxMessages\":[\"Las preferencias fueron guardadas.\"]",
-               Run( "_EventName=ENTER&vSERVIDORSMTP=smtp.ejemplo.uy&vPUERTOSMTP=587&vSSL_TLS=1&vMETODOENVIO=CMD&vCOMANDO=enviar&vCUERPOMSGEVLDO=Hola+%26+chau")) ;
+               Run( "_EventName=ENTER&vSERVIDORSMTP=smtp.ejemplo.uy&vPUERTOSMTP=587&vSSL_TLS=1&vMETODOENVIO=CMD&vCOMANDO=enviar&vCUERPOMSGEVLDO=Hola+%26+chau&vSERVIDORCONTRASENIA=secreta&vRECORDARCONTRASENIA=1")) ;
             string page = Run( "") ;
             Assert.Contains( "id=\"vSERVIDORSMTP\" name=\"vSERVIDORSMTP\" value=\"smtp.ejemplo.uy\"", page) ;
             Assert.Contains( "id=\"vPUERTOSMTP\" name=\"vPUERTOSMTP\" value=\"587\"", page) ;
@@ -111,6 +111,11 @@ namespace NodoComun.Tests
             Assert.Contains( "<option value=\"CMD\" selected>", page) ;
             Assert.Contains( "id=\"vCOMANDO\" name=\"vCOMANDO\" value=\"enviar\"", page) ;
             Assert.Contains( "id=\"vCUERPOMSGEVLDO\" name=\"vCUERPOMSGEVLDO\">Hola &amp; chau</textarea>", page) ;
+            Assert.DoesNotContain( "secreta", page) ;
+            Run( "_EventName=ENTER&vRECORDARCONTRASENIA=1") ;
+            Assert.Contains( "secreta", File.ReadAllText( Preferencias)) ;
+            Run( "_EventName=ENTER&vSERVIDORCONTRASENIA=secreta") ;
+            Assert.DoesNotContain( "secreta", File.ReadAllText( Preferencias)) ;
          }
          finally
          {

@@ -71,7 +71,7 @@ namespace GeneXus.Programs {
             + Campo( "El servidor requiere autenticación", "vSERVIDORREQAUT", AV27ServidorReqAut, "checkbox")
             + Campo( "Usar SSL/TLS", "vSSL_TLS", AV37SSL_TLS, "checkbox")
             + Campo( "Usuario", "vSERVIDORUSUARIO", AV29ServidorUsuario)
-            + Campo( "Contraseña", "vSERVIDORCONTRASENIA", AV26ServidorContrasenia, "password")
+            + Campo( "Contraseña", "vSERVIDORCONTRASENIA", "", "password")
             + Campo( "Recordar contraseña", "vRECORDARCONTRASENIA", AV25RecordarContrasenia, "checkbox")
             + Campo( "Nombre del remitente", "vNOMBREREMITENTE", AV19NombreRemitente)
             + Campo( "Correo del remitente", "vCORREOREMITENTE", AV8CorreoRemitente)
@@ -230,7 +230,13 @@ namespace GeneXus.Programs {
       public void E197H2( )
       {
          /* Enter Routine */
-         new XElement( "Preferencias", Preferencias.Select( av => new XElement( av, GetAv( av)))).Save( ArchivoPreferencias) ;
+         string AV46Contrasenia = AV26ServidorContrasenia ;
+         if ( String.IsNullOrEmpty( AV46Contrasenia) && File.Exists( ArchivoPreferencias) )
+         {
+            /* The page does not show the stored password: an empty field keeps it */
+            AV46Contrasenia = (string)(XElement.Load( ArchivoPreferencias).Element( "AV26ServidorContrasenia")) ;
+         }
+         new XElement( "Preferencias", Preferencias.Select( av => new XElement( av, ((av=="AV26ServidorContrasenia") ? ((AV25RecordarContrasenia==1) ? AV46Contrasenia : "") : GetAv( av))))).Save( ArchivoPreferencias) ;
          GX_msglist.addItem( "Las preferencias fueron guardadas.") ;
       }
 
