@@ -230,13 +230,13 @@ namespace GeneXus.Programs {
       public void E197H2( )
       {
          /* Enter Routine */
-         string AV46Contrasenia = AV26ServidorContrasenia ;
-         if ( String.IsNullOrEmpty( AV46Contrasenia) && File.Exists( ArchivoPreferencias) )
+         string AV46Contrasenia = ((AV25RecordarContrasenia==1) ? AV26ServidorContrasenia : "") ;
+         if ( ( AV25RecordarContrasenia == 1 ) && String.IsNullOrEmpty( AV46Contrasenia) && File.Exists( ArchivoPreferencias) )
          {
             /* The page does not show the stored password: an empty field keeps it */
             AV46Contrasenia = (string)(XElement.Load( ArchivoPreferencias).Element( "AV26ServidorContrasenia")) ;
          }
-         new XElement( "Preferencias", Preferencias.Select( av => new XElement( av, ((av=="AV26ServidorContrasenia") ? ((AV25RecordarContrasenia==1) ? AV46Contrasenia : "") : GetAv( av))))).Save( ArchivoPreferencias) ;
+         new XElement( "Preferencias", Preferencias.Select( av => new XElement( av, ((av=="AV26ServidorContrasenia") ? AV46Contrasenia : GetAv( av))))).Save( ArchivoPreferencias) ;
          GX_msglist.addItem( "Las preferencias fueron guardadas.") ;
       }
 
