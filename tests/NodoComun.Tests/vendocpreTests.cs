@@ -9,7 +9,7 @@ namespace NodoComun.Tests
 {
    public class vendocpreTests
    {
-      static readonly string Preferencias = Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "vendocpre.xml") ;
+      static readonly string ArchivoPreferencias = Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "vendocpre.xml") ;
 
       static string Run( string query )
       {
@@ -58,7 +58,7 @@ namespace NodoComun.Tests
       public void AnEventThatTheMetadataLacksRunsNothing( )
       {
          Assert.Equal( "{\"error\":\"Evento desconocido: E197H2\"}", Run( "_EventName=E197H2&vSERVIDORSMTP=smtp.ejemplo.uy")) ;
-         Assert.False( File.Exists( Preferencias)) ;
+         Assert.False( File.Exists( ArchivoPreferencias)) ;
       }
 
       [Fact]
@@ -113,13 +113,13 @@ namespace NodoComun.Tests
             Assert.Contains( "id=\"vCUERPOMSGEVLDO\" name=\"vCUERPOMSGEVLDO\">Hola &amp; chau</textarea>", page) ;
             Assert.DoesNotContain( "secreta", page) ;
             Run( "_EventName=ENTER&vRECORDARCONTRASENIA=1") ;
-            Assert.Contains( "secreta", File.ReadAllText( Preferencias)) ;
+            Assert.Contains( "secreta", File.ReadAllText( ArchivoPreferencias)) ;
             Run( "_EventName=ENTER&vSERVIDORCONTRASENIA=secreta") ;
-            Assert.DoesNotContain( "secreta", File.ReadAllText( Preferencias)) ;
+            Assert.DoesNotContain( "secreta", File.ReadAllText( ArchivoPreferencias)) ;
          }
          finally
          {
-            File.Delete( Preferencias) ;
+            File.Delete( ArchivoPreferencias) ;
          }
       }
 
@@ -129,7 +129,7 @@ namespace NodoComun.Tests
          Assert.Contains( "\"vCUERPOMSG\":\"Estimado/a [FUNCIONARIO]:", Run( "_EventName='RESTABLECEF'")) ;
          Assert.Contains( "\"vCUERPOMSGADM\":\"Estimado/a [ADMINISTRADOR]:", Run( "_EventName='RESTABLECEA'")) ;
          Assert.Contains( "\"vCUERPOMSGCUMPLE\":\"¡Feliz cumpleaños, [FUNCIONARIO]!", Run( "_EventName='RESTABLECEC'")) ;
-         Assert.False( File.Exists( Preferencias)) ;
+         Assert.False( File.Exists( ArchivoPreferencias)) ;
       }
 
       [Fact]
