@@ -67,11 +67,11 @@ namespace NodoComun.Tests
          string[] events = { "'REMITENTE'", "'DESTINATARIO'", "'CORREO'", "'PREFERENCIAS'", "'CUMPLEANIOS'", "'EVALUACIONES'" } ;
          string[] tables = { "TABLEREMITENTE", "TABLEDESTINATARIO", "TABLECORREO", "TABLEPREFERENCIAS", "TABLECUMPLE", "TABLEEVALUACIONES" } ;
          string[] buttons = { "BUTTONREMITENTE", "BUTTONDESTINATARIO", "BUTTONCORREO", "BUTTONPREFERENCIAS", "BUTTONCUMPLE", "BUTTONEVALUACIONES" } ;
-         for ( int tab = 0 ; tab < 6 ; tab++ )
+         for ( int tab = 0 ; tab < events.Length ; tab++ )
          {
             string answer = Run( "_EventName=" + events[tab]) ;
             Assert.Contains( "\"vTABACTUAL\":" + (tab + 1), answer) ;
-            for ( int other = 0 ; other < 6 ; other++ )
+            for ( int other = 0 ; other < events.Length ; other++ )
             {
                Assert.Contains( Prop( tables[other], "Visible", (other == tab) ? 1 : 0), answer) ;
                Assert.Contains( Prop( buttons[other], "Class", (other == tab) ? "TabActual" : "Tab"), answer) ;
